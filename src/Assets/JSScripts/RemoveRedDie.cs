@@ -1,0 +1,73 @@
+[System.Serializable]
+public class RemoveRedDie : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.GameObject explodeFX;
+
+    private float distance;
+
+    public UnityEngine.GameObject gameControllerObject;
+
+    public Game_Controller gameControlScript;
+
+    public bool canBeRemoved;
+
+    private UnityEngine.GameObject sfxManager;
+
+    public RemoveRedDie()
+    {
+        this.distance = 100F;
+    }
+
+    public virtual void Start()
+    {
+        gameControllerObject = UnityEngine.GameObject.Find("GAME_CONTROLLER");
+        gameControlScript = (Game_Controller)gameControllerObject.GetComponent("Game_Controller");
+    }
+
+    public virtual void Update()
+    {
+        bool removable = true;
+        if (UnityEngine.Input.GetMouseButtonDown(0) && this.canBeRemoved == removable)
+        {
+            UnityEngine.Ray ray = UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition);
+            UnityEngine.RaycastHit hit;
+            hit = default(UnityEngine.RaycastHit);
+            if (UnityEngine.Physics.Raycast(ray, out hit, this.distance))
+            {
+                if (((UnityEngine.Component)hit.collider).gameObject == ((UnityEngine.Component)this).gameObject)
+                {
+                    this.RemoveDice();
+                }
+            }
+        }
+    }
+
+    public virtual void RemoveDice()
+    {
+        ((UnityEngine.Component)gameControlScript.powerUpChoiceText).active = false;
+        UnityEngine.Object.Instantiate(this.explodeFX, ((UnityEngine.Component)this).transform.position + new UnityEngine.Vector3(0, 0, 0), ((UnityEngine.Component)this).transform.rotation);
+        if (UnityEngine.GameObject.Find("SOUND_MANAGER") != null)
+        {
+            this.sfxManager = UnityEngine.GameObject.Find("SOUND_MANAGER");
+        }
+        else
+        {
+            this.sfxManager = UnityEngine.GameObject.Find("GAME_CONTROLLER");
+        }
+        this.sfxManager.SendMessage("PlaySound", "reddieexplode");
+        UnityEngine.GameObject[] redDice = UnityEngine.GameObject.FindGameObjectsWithTag("RedDice");
+        RemoveRedDie redDieScript = null;
+        int index = 0;
+        for (int count = redDice.Length; index < count; index++)
+        {
+            redDieScript = (RemoveRedDie)redDice[index].GetComponent(typeof(RemoveRedDie));
+            redDieScript.canBeRemoved = false;
+        }
+        gameControlScript.SendMessage("RemoveRedDice");
+        UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,34 @@
+[System.Serializable]
+public class RouletteWheel : UnityEngine.MonoBehaviour
+{
+    public RouletteWheel()
+    {
+    }
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void OnCollisionEnter(UnityEngine.Collision collision)
+    {
+        int index = 0;
+        UnityEngine.ContactPoint[] contacts = collision.contacts;
+        for (int count = contacts.Length; index < count; index++)
+        {
+            ((UnityEngine.Component)contacts[index].otherCollider).transform.parent = ((UnityEngine.Component)this).transform;
+        }
+    }
+
+    public virtual void OnCollisionExit(UnityEngine.Collision collisionInfo)
+    {
+        collisionInfo.transform.parent = null;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
