@@ -93,6 +93,21 @@ public class MusicManager : UnityEngine.MonoBehaviour
         {
             this.PlayRandomSong();
         }
+        if (this.isFadingOut)
+        {
+            this.fadeOut();
+            if (this.audio1Volume <= 0.05F)
+            {
+                ((UnityEngine.Component)this).audio.clip = this.song2;
+                ((UnityEngine.Component)this).audio.Play();
+                this.track2Playing = true;
+                this.isFadingOut = false;
+            }
+        }
+        if (this.track2Playing)
+        {
+            this.fadeIn();
+        }
     }
 
     public virtual void PlaySong2()
