@@ -7,8 +7,6 @@ using UnityEngine;
 // (see README.md), running one frame after each input it delivers.
 public static class Program
 {
-	static readonly Type[] engineMembers = { typeof(UnityEngine.Object), typeof(Component), typeof(MonoBehaviour) };
-
 	public static void Main()
 	{
 		Start();
@@ -35,25 +33,26 @@ public static class Program
 		string[] arguments = argument.Split(' ');
 		try
 		{
+			Action deliver = null;
 			switch (words[0])
 			{
 				case "load": Host.Load(argument); break;
 				case "wait":
 					for (int frames = (int)Math.Round(float.Parse(argument) / Time.deltaTime); frames > 0; frames--) Host.Frame();
 					return;
-				case "click": Named(argument).SendMessage("OnClick"); break;
-				case "press": Named(argument).SendMessage("OnPress", true); break;
-				case "release": Named(argument).SendMessage("OnPress", false); break;
-				case "send": Named(arguments[0]).SendMessage(arguments[1]); break;
+				case "click": deliver = Message(argument, "OnClick"); break;
+				case "press": deliver = Message(argument, "OnPress", true); break;
+				case "release": deliver = Message(argument, "OnPress", false); break;
+				case "send": deliver = Message(arguments[0], arguments[1]); break;
 				case "submit":
 					Named("LevelInput/Label").GetComponent<UILabel>().text = argument;
-					Named("LevelMap").SendMessage("OnSubmit");
+					deliver = Message("LevelMap", "OnSubmit");
 					break;
 				case "key": Host.KeyDown(Enum.Parse<KeyCode>(argument, true)); break;
 				case "tap": Host.MouseDown(Named(argument).transform.position); break;
-				case "fall": Named("KillBox").SendMessage("OnTriggerEnter", Named(argument).GetComponent<Collider>()); break;
-				case "land": Named("RouletteWheel").SendMessage("OnCollisionEnter", new Collision(Named(argument).GetComponent<Collider>())); break;
-				case "leave": Named("RouletteWheel").SendMessage("OnCollisionExit", new Collision(Named(argument).GetComponent<Collider>())); break;
+				case "fall": deliver = Message("KillBox", "OnTriggerEnter", Named(argument).GetComponent<Collider>()); break;
+				case "land": deliver = Message("RouletteWheel", "OnCollisionEnter", new Collision(Named(argument).GetComponent<Collider>())); break;
+				case "leave": deliver = Message("RouletteWheel", "OnCollisionExit", new Collision(Named(argument).GetComponent<Collider>())); break;
 				case "login":
 					PlayerPrefs.SetString("facebookUserId", arguments[0]);
 					PlayerPrefs.SetString("facebookAccessToken", arguments[1]);
@@ -65,12 +64,19 @@ public static class Program
 					return;
 				default: Console.WriteLine("unknown command: " + line); return;
 			}
-			Host.Frame();
+			Host.Frame(deliver);
 		}
 		catch (Exception exception) when (exception is ArgumentException || exception is FormatException || exception is IndexOutOfRangeException)
 		{
 			Console.WriteLine(exception.Message);
 		}
+	}
+
+	// The object is looked up now; the message goes to it during the next frame, after the Starts that are due.
+	static Action Message(string name, string message, object value = null)
+	{
+		GameObject target = Named(name);
+		return () => target.SendMessage(message, value);
 	}
 
 	static void Show(string name)
@@ -84,12 +90,12 @@ public static class Program
 		Console.WriteLine(shown.name + (shown.activeInHierarchy ? "" : " (inactive)") + ", tag " + shown.tag);
 		foreach (Component component in shown.GetComponents<Component>())
 		{
-			Console.WriteLine("  " + component.GetType().Name);
-			foreach (MemberInfo member in component.GetType().GetMembers(BindingFlags.Public | BindingFlags.Instance).Where(member => !engineMembers.Contains(member.DeclaringType)))
-			{
-				object value = member is FieldInfo field ? field.GetValue(component) : member is PropertyInfo property ? property.GetValue(component) : null;
-				if (member is FieldInfo || member is PropertyInfo) Console.WriteLine("    " + member.Name + ": " + (value is Array array ? string.Join(", ", array.Cast<object>()) : value ?? "none"));
-			}
+			Type type = component.GetType();
+			Console.WriteLine("  " + type.Name);
+			foreach (FieldInfo field in type.GetFields().Where(field => field.DeclaringType != typeof(UnityEngine.Object))) Print(field.Name, field.GetValue(component));
+			foreach (PropertyInfo property in type.GetProperties().Where(property => property.DeclaringType != typeof(Component))) Print(property.Name, property.GetValue(component));
 		}
 	}
+
+	static void Print(string name, object value) => Console.WriteLine("    " + name + ": " + (value is Array array ? string.Join(", ", array.Cast<object>()) : value ?? "none"));
 }

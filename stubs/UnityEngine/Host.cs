@@ -89,7 +89,8 @@ namespace UnityEngine
 			Input.mousePosition = position;
 		}
 
-		public static void Frame()
+		// One frame: Start where due, then the host's events of this frame (input, physics), Update, coroutines, a pending load.
+		public static void Frame(Action events = null)
 		{
 			frame++;
 			Time.time += Time.deltaTime;
@@ -99,6 +100,7 @@ namespace UnityEngine
 				component.started = true;
 				Call(component, "Start");
 			}
+			events?.Invoke();
 			foreach (Component component in live.Where(component => component.started && Running(component))) Call(component, "Update");
 			foreach (Routine routine in routines.ToArray())
 			{
