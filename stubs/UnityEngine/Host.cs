@@ -94,7 +94,7 @@ namespace UnityEngine
 		{
 			frame++;
 			Time.time += Time.deltaTime;
-			List<Component> live = objects.Where(found => found.activeInHierarchy).SelectMany(found => found.components).ToList();
+			List<Component> live = LiveComponents();
 			foreach (Component component in live.Where(component => !component.started && Running(component)))
 			{
 				component.started = true;
@@ -117,8 +117,10 @@ namespace UnityEngine
 		// Calls the message on every component of the active objects that has it, as the editor does.
 		public static void Broadcast(string methodName)
 		{
-			foreach (Component component in objects.Where(found => found.activeInHierarchy).SelectMany(found => found.components).ToList()) Call(component, methodName);
+			foreach (Component component in LiveComponents()) Call(component, methodName);
 		}
+
+		static List<Component> LiveComponents() => objects.Where(found => found.activeInHierarchy).SelectMany(found => found.components).ToList();
 
 		// Calls the method of that name, if the component has one; an IEnumerator that it returns runs as a coroutine.
 		internal static bool Call(Component component, string methodName, object value = null)

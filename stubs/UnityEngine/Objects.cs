@@ -265,13 +265,13 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance)
 		{
 			hit = default;
-			foreach (GameObject found in Host.objects.Where(found => found.activeInHierarchy && found.GetComponent<Collider>() != null))
+			foreach (Collider collider in Host.objects.Where(found => found.activeInHierarchy).Select(found => found.GetComponent<Collider>()).Where(collider => collider != null))
 			{
-				Vector3 offset = found.transform.position - ray.origin;
+				Vector3 offset = collider.transform.position - ray.origin;
 				if (Math.Abs(offset.x) <= 0.5f && Math.Abs(offset.y) <= 0.5f && offset.z >= 0 && offset.z <= distance)
 				{
 					distance = offset.z;
-					hit.collider = found.GetComponent<Collider>();
+					hit.collider = collider;
 				}
 			}
 			return hit.collider != null;
