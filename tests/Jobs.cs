@@ -28,6 +28,8 @@ public class Jobs : Play
 		Assert.Null(GameObject.Find("Morgan"));
 		Run("click CreditsButton", "wait 1");
 		Assert.Equal(new Vector3(0, -800, 0), At("CreditsWindow"));
+		Assert.Equal(Vector3.zero, At("SettingsWindow"));
+		Assert.NotNull(GameObject.Find("Morgan"));
 	}
 
 	[Fact]

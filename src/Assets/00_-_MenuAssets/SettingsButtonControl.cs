@@ -182,7 +182,9 @@ public virtual void creditsButtonPressed(){
 			isCreditsButtonPressed = true;
 			creditsWindowOpen = false;
 			
+			settingsTweenObject.Play(true);
 			settingsWindowOpen = true;		
+			creditsCharacter.active = true;
 		}
 		else {
 			isCreditsButtonPressed = false;
