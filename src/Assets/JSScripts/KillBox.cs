@@ -21,24 +21,24 @@ public class KillBox : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator OnTriggerEnter(UnityEngine.Collider other)
     {
-        if (((UnityEngine.Component)other).gameObject.tag == "RedDice")
+        if (other.gameObject.tag == "RedDice")
         {
-            ((UnityEngine.Component)gameControlScript).SendMessage("RemoveRedDice");
+            gameControlScript.SendMessage("RemoveRedDice");
             yield return new UnityEngine.WaitForSeconds(1F);
-            ((UnityEngine.Component)((UnityEngine.Component)other).transform).active = false;
+            other.transform.active = false;
         }
-        if (((UnityEngine.Component)other).gameObject.tag == "GreenDice")
+        if (other.gameObject.tag == "GreenDice")
         {
-            ((UnityEngine.Component)gameControlScript).SendMessage("RemoveGreenDice");
-            ((UnityEngine.Component)gameControlScript).SendMessage("LevelLost");
+            gameControlScript.SendMessage("RemoveGreenDice");
+            gameControlScript.SendMessage("LevelLost");
             yield return new UnityEngine.WaitForSeconds(1F);
-            ((UnityEngine.Component)((UnityEngine.Component)other).transform).active = false;
+            other.transform.active = false;
         }
-        if (((UnityEngine.Component)other).gameObject.tag == "WhiteDice")
+        if (other.gameObject.tag == "WhiteDice")
         {
-            ((UnityEngine.Component)gameControlScript).SendMessage("RemoveWhiteDice");
+            gameControlScript.SendMessage("RemoveWhiteDice");
             yield return new UnityEngine.WaitForSeconds(1F);
-            ((UnityEngine.Component)((UnityEngine.Component)other).transform).active = false;
+            other.transform.active = false;
         }
     }
 

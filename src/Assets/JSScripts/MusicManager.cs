@@ -30,14 +30,14 @@ public class MusicManager : UnityEngine.MonoBehaviour
     {
         if (UnityEngine.GameObject.Find("MusicManagerActive") == null)
         {
-            ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).clip = this.song1;
-            ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).Play();
-            UnityEngine.Object.DontDestroyOnLoad(((UnityEngine.Component)((UnityEngine.Component)this).transform).gameObject);
-            ((UnityEngine.Component)((UnityEngine.Component)this).transform).gameObject.name = "MusicManagerActive";
+            ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).clip = this.song1;
+            ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).Play();
+            UnityEngine.Object.DontDestroyOnLoad(this.transform.gameObject);
+            this.transform.gameObject.name = "MusicManagerActive";
         }
         else
         {
-            UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
         if (UnityEngine.PlayerPrefs.GetInt("audio", 1) == 0)
         {
@@ -54,27 +54,27 @@ public class MusicManager : UnityEngine.MonoBehaviour
         int songToPlay = UnityEngine.PlayerPrefs.GetInt("songToPlay", 2);
         if (songToPlay == 1)
         {
-            ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).clip = this.song1;
+            ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).clip = this.song1;
         }
         if (songToPlay == 2)
         {
-            ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).clip = this.song2;
+            ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).clip = this.song2;
         }
         if (songToPlay == 3)
         {
-            ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).clip = this.song3;
+            ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).clip = this.song3;
         }
         if (songToPlay == 4)
         {
-            ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).clip = this.song4;
+            ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).clip = this.song4;
         }
         if (songToPlay == 5)
         {
-            ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).clip = this.song5;
+            ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).clip = this.song5;
         }
         if (songToPlay == 6)
         {
-            ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).clip = this.song6;
+            ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).clip = this.song6;
         }
         if (songToPlay < 6)
         {
@@ -84,12 +84,12 @@ public class MusicManager : UnityEngine.MonoBehaviour
         {
             UnityEngine.PlayerPrefs.SetInt("songToPlay", 1);
         }
-        ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).Play();
+        ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).Play();
     }
 
     public virtual void Update()
     {
-        if (!((UnityEngine.Component)this).audio.isPlaying)
+        if (!this.audio.isPlaying)
         {
             this.PlayRandomSong();
         }
@@ -98,8 +98,8 @@ public class MusicManager : UnityEngine.MonoBehaviour
             this.fadeOut();
             if (this.audio1Volume <= 0.05F)
             {
-                ((UnityEngine.Component)this).audio.clip = this.song2;
-                ((UnityEngine.Component)this).audio.Play();
+                this.audio.clip = this.song2;
+                this.audio.Play();
                 this.track2Playing = true;
                 this.isFadingOut = false;
             }
@@ -120,7 +120,7 @@ public class MusicManager : UnityEngine.MonoBehaviour
         if (!(this.audio2Volume >= 1))
         {
             this.audio2Volume += 0.1F * UnityEngine.Time.deltaTime;
-            ((UnityEngine.Component)this).audio.volume = this.audio2Volume;
+            this.audio.volume = this.audio2Volume;
         }
     }
 
@@ -129,18 +129,18 @@ public class MusicManager : UnityEngine.MonoBehaviour
         if (!(this.audio1Volume <= 0.05F))
         {
             this.audio1Volume -= 0.2F * UnityEngine.Time.deltaTime;
-            ((UnityEngine.Component)this).audio.volume = this.audio1Volume;
+            this.audio.volume = this.audio1Volume;
         }
     }
 
     public virtual void mute()
     {
-        ((UnityEngine.Component)this).audio.volume = 0;
+        this.audio.volume = 0;
     }
 
     public virtual void unmute()
     {
-        ((UnityEngine.Component)this).audio.volume = 0.15F;
+        this.audio.volume = 0.15F;
     }
 
     public virtual void Main()

@@ -9,7 +9,7 @@ public class RegenerateLives : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        UnityEngine.Object.DontDestroyOnLoad(((UnityEngine.Component)((UnityEngine.Component)this).transform).gameObject);
+        UnityEngine.Object.DontDestroyOnLoad(this.transform.gameObject);
         this.InvokeRepeating("CheckLives", 0F, 2F);
     }
 

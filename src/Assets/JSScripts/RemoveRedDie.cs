@@ -26,15 +26,13 @@ public class RemoveRedDie : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        bool removable = true;
-        if (UnityEngine.Input.GetMouseButtonDown(0) && this.canBeRemoved == removable)
+        if (UnityEngine.Input.GetMouseButtonDown(0) && this.canBeRemoved)
         {
             UnityEngine.Ray ray = UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition);
             UnityEngine.RaycastHit hit;
-            hit = default(UnityEngine.RaycastHit);
             if (UnityEngine.Physics.Raycast(ray, out hit, this.distance))
             {
-                if (((UnityEngine.Component)hit.collider).gameObject == ((UnityEngine.Component)this).gameObject)
+                if (hit.collider.gameObject == this.gameObject)
                 {
                     this.RemoveDice();
                 }
@@ -44,8 +42,8 @@ public class RemoveRedDie : UnityEngine.MonoBehaviour
 
     public virtual void RemoveDice()
     {
-        ((UnityEngine.Component)gameControlScript.powerUpChoiceText).active = false;
-        UnityEngine.Object.Instantiate(this.explodeFX, ((UnityEngine.Component)this).transform.position + new UnityEngine.Vector3(0, 0, 0), ((UnityEngine.Component)this).transform.rotation);
+        gameControlScript.powerUpChoiceText.active = false;
+        UnityEngine.Object.Instantiate(this.explodeFX, this.transform.position + new UnityEngine.Vector3(0, 0, 0), this.transform.rotation);
         if (UnityEngine.GameObject.Find("SOUND_MANAGER") != null)
         {
             this.sfxManager = UnityEngine.GameObject.Find("SOUND_MANAGER");
@@ -64,7 +62,7 @@ public class RemoveRedDie : UnityEngine.MonoBehaviour
             redDieScript.canBeRemoved = false;
         }
         gameControlScript.SendMessage("RemoveRedDice");
-        UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+        UnityEngine.Object.Destroy(this.gameObject);
     }
 
     public virtual void Main()

@@ -19,7 +19,7 @@ public class RouletteWheel : UnityEngine.MonoBehaviour
         UnityEngine.ContactPoint[] contacts = collision.contacts;
         for (int count = contacts.Length; index < count; index++)
         {
-            ((UnityEngine.Component)contacts[index].otherCollider).transform.parent = ((UnityEngine.Component)this).transform;
+            contacts[index].otherCollider.transform.parent = this.transform;
         }
     }
 
