@@ -62,8 +62,6 @@ public class SpawnPoints : MonoBehaviour {
 	
 	public virtual void checkDiceType(DiceType diceType){
 		
-		bool allowMovement = true;
-		
 		switch (diceType){
 			
 			case DiceType.Red:{ //RED DICE
@@ -72,7 +70,7 @@ public class SpawnPoints : MonoBehaviour {
 					red.rigidbody.velocity = Vector3.zero;
 					red.rigidbody.angularVelocity = Vector3.zero;
 				
-					if (allowMovementOnZ == allowMovement){
+					if (allowMovementOnZ){
 						red.rigidbody.constraints = RigidbodyConstraints.None;	
 					}
 				
@@ -105,7 +103,7 @@ public class SpawnPoints : MonoBehaviour {
 					green.rigidbody.velocity = Vector3.zero;
 					green.rigidbody.angularVelocity = Vector3.zero;
 				
-					if (allowMovementOnZ == allowMovement){
+					if (allowMovementOnZ){
 						green.rigidbody.constraints = RigidbodyConstraints.None;	
 					}
 				
@@ -136,7 +134,7 @@ public class SpawnPoints : MonoBehaviour {
 					white.rigidbody.velocity = Vector3.zero;
 					white.rigidbody.angularVelocity = Vector3.zero;
 				
-					if (allowMovementOnZ == allowMovement){
+					if (allowMovementOnZ){
 						white.rigidbody.constraints = RigidbodyConstraints.None;	
 					}
 				
@@ -166,7 +164,7 @@ public class SpawnPoints : MonoBehaviour {
 					timedRed.rigidbody.velocity = Vector3.zero;
 					timedRed.rigidbody.angularVelocity = Vector3.zero;
 				
-					if (allowMovementOnZ == allowMovement){
+					if (allowMovementOnZ){
 						timedRed.rigidbody.constraints = RigidbodyConstraints.None;	
 					}
 				
