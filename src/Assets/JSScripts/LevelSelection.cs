@@ -105,7 +105,7 @@ public class LevelSelection : UnityEngine.MonoBehaviour
                 friendCount++;
                 string friendId = friendData[0];
                 string friendLevel = friendData[1];
-                UnityEngine.GameObject friendPic = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.FbPicObject, new UnityEngine.Vector3(0, 0, 0), UnityEngine.Quaternion.identity);
+                UnityEngine.GameObject friendPic = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.FbPicObject, UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity);
                 friendPic.transform.parent = UnityEngine.GameObject.Find("GUICamera").transform;
                 yield return new UnityEngine.WaitForSeconds(0.2F);
                 float picX = 0F;

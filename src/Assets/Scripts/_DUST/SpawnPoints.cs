@@ -89,8 +89,8 @@ public class SpawnPoints : MonoBehaviour {
 					}
 				
 					if (fallType == FallingType.None){
-						red.rigidbody.constantForce.force = new Vector3(0,0,0);
-						red.rigidbody.constantForce.relativeTorque = new Vector3(0,0,0);
+						red.rigidbody.constantForce.force = Vector3.zero;
+						red.rigidbody.constantForce.relativeTorque = Vector3.zero;
 					}
 					
 					break;
@@ -118,8 +118,8 @@ public class SpawnPoints : MonoBehaviour {
 					}
 				
 				if (fallType == FallingType.None){
-						green.rigidbody.constantForce.force = new Vector3(0,0,0);
-						green.rigidbody.constantForce.relativeTorque = new Vector3(0,0,0);
+						green.rigidbody.constantForce.force = Vector3.zero;
+						green.rigidbody.constantForce.relativeTorque = Vector3.zero;
 				}
 				
 					break;
@@ -150,8 +150,8 @@ public class SpawnPoints : MonoBehaviour {
 					}
 				
 				if (fallType == FallingType.None){
-						white.rigidbody.constantForce.force = new Vector3(0,0,0);
-						white.rigidbody.constantForce.relativeTorque = new Vector3(0,0,0);
+						white.rigidbody.constantForce.force = Vector3.zero;
+						white.rigidbody.constantForce.relativeTorque = Vector3.zero;
 				}
 				
 					break;
@@ -179,8 +179,8 @@ public class SpawnPoints : MonoBehaviour {
 					}
 				
 				if (fallType == FallingType.None){
-						timedRed.rigidbody.constantForce.force = new Vector3(0,0,0);
-						timedRed.rigidbody.constantForce.relativeTorque = new Vector3(0,0,0);
+						timedRed.rigidbody.constantForce.force = Vector3.zero;
+						timedRed.rigidbody.constantForce.relativeTorque = Vector3.zero;
 				}
 				
 					break;
